@@ -1,0 +1,31 @@
+// The start: builds the scene, runs 20 seconds of frames and prints what each job did.
+using System.Linq;
+using UnityEngine;
+
+Random.InitState(3);
+GameScene.Build();
+Player.Frame(1 / 30f);
+GlamourManager.script.AddGlamour(new Vector3(0, 5), 4, 2, GlamourManager.script.prefabGlamour);
+Transform glamour = Object.FindObjectOfType<PoolItem>().transform;
+Debug.Log($"glamour: at {glamour.position}, turned {glamour.eulerAngles.z}");
+FrogDaddyBehaviour frog = Object.FindObjectOfType<FrogDaddyBehaviour>();
+string frogX = "";
+for (int second = 0; second < 20; second++, frogX += $" {frog.transform.position.x:0.#}") GameScene.Run(1);
+Character.script.Die();
+Debug.Log($"frog: x each second:{frogX}; the head is at {Character.script.GetHeadPosition().x:0}; wait point after death {frog.waitDistance}");
+BatDaddyDisturbed bat = Object.FindObjectOfType<BatDaddyDisturbed>();
+Debug.Log($"bat: check on {bat.enabled}, flying {bat.GetComponent<BatDaddyBehaviour>().enabled}, from (8, 1) to {bat.transform.position}");
+GiftManager gifts = Object.FindObjectOfType<GiftManager>();
+AudioSource sound = Object.FindObjectOfType<AudioSource>();
+Debug.Log($"gifts: collected {gifts.giftsRegular} regular, {gifts.giftsGolden} golden; sound {sound.clip?.name} at {sound.volume}");
+Transform rotator = GameScene.rotator;
+Pet[] pets = GameScene.Pets();
+Debug.Log($"wheel: {string.Join(", ", pets.Select(p => p.gameObject.name + (GameScene.Grey(p) ? " grey" : "")))}; layer {pets[0].gameObject.layer}, order {pets[0].GetComponentsInChildren<SpriteRenderer>()[0].sortingOrder}");
+var frogs = pets.OfType<FrogDaddyWheelBehaviour>();
+Debug.Log($"wheel frog: rotator turned 1200, frogs at {string.Join(", ", frogs.Select(f => f.GetComponent<Rigidbody2D>().rotation.ToString("0")))}; shadows {frogs.Count(f => f.transform.Find("Shadow"))}");
+Object.FindObjectOfType<PetWheelRender>().SetPetsActive(false, 3);
+Debug.Log($"wheel: SetPetsActive(false, 3): {string.Join(" ", pets.Select(p => p.gameObject.activeSelf))}");
+Transform indicator = Object.FindObjectOfType<UnlockedIndicator>().transform;
+Debug.Log($"indicator: {indicator.Find("Text").GetComponent<TextMesh>().text} at {indicator.position}, banner kept {(bool)indicator.Find("FreeBanner")}");
+Debug.Log($"upright: parent at {rotator.eulerAngles.z}, child at {rotator.Find("Upright").eulerAngles.z}");
+Debug.Log("push handler: " + LocalPushHandler.GetInstance().GetType().Name);
