@@ -201,7 +201,7 @@ public static class Player
     // Takes the object and its children out of the scene, as a prefab is.
     public static GameObject Prefab(GameObject gameObject)
     {
-        scene.RemoveAll(g => gameObject.Tree().Contains(g));
+        foreach (GameObject g in gameObject.Tree()) scene.Remove(g);
         return gameObject;
     }
 
