@@ -106,7 +106,7 @@ public class Rigidbody2D : Component
 
     public float rotation
     {
-        get => transform.eulerAngles.z > 180 ? transform.eulerAngles.z - 360 : transform.eulerAngles.z;
+        get { float z = transform.eulerAngles.z; return z > 180 ? z - 360 : z; }
         set => transform.rotation = Quaternion.Euler(new Vector3(0, 0, value));
     }
 }
