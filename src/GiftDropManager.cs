@@ -78,7 +78,7 @@ public class GiftDropManager : MonoBehaviour
 		int len = _gifts.Count;
 		int i = 0;
 
-		if( len == 0 )
+		if( len == 0 || !Character.script )
 		{
 			return;
 		}

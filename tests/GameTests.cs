@@ -116,6 +116,9 @@ public class GameTests
         GiftDropManager drops = Drops();
         GameScene.Run(1);
         Assert.True(Find<GiftDrop>());
+        Object.Destroy(Find<FrogDaddyBehaviour>().gameObject);
+        Character.script = null;
+        GameScene.Run(1);
         Object.Destroy(drops.gameObject);
         Assert.Null(Find<GiftDrop>());
     }
