@@ -37,11 +37,11 @@ public class PetWheelRender : MonoBehaviour
             Pet pet;
             if (i < count - 1)
             {
-                pet = Instantiate(frogPrefab, rotator.position, Quaternion.identity, rotator) as Pet;
+                pet = Instantiate(frogPrefab, rotator.position, Quaternion.identity, rotator);
             }
             else
             {
-                pet = Instantiate(batPrefab, transform.position, Quaternion.identity, transform) as Pet;
+                pet = Instantiate(batPrefab, transform.position, Quaternion.identity, transform);
                 pet.transform.eulerAngles = transform.eulerAngles;
             }
 
