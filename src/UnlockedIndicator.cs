@@ -30,9 +30,9 @@ public class UnlockedIndicator : MonoBehaviour {
 
             int totalItems = ManagerInstance<GiftManager>.script.GetTotalAmountOfItems();
 
-            // The count shown is totalItems minus GetAvailableItems(), written as a negation; with
-            // 10 total and 3 available the line reads "7/10".
-            string unlockedText = -(ManagerInstance<GiftManager>.script.GetAvailableItems() - totalItems) +
+            // The count shown is totalItems minus GetAvailableItems(); with 10 total and 3 available
+            // the line reads "7/10".
+            string unlockedText = totalItems - ManagerInstance<GiftManager>.script.GetAvailableItems() +
                                        "/" + totalItems + " " +
                                        LocalizationManager.GetTermTranslation("General/Unlocked");
 
