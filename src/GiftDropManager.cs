@@ -19,8 +19,8 @@ public class GiftDropManager : MonoBehaviour
 
 	bool _haveItAll;
     // now dynamic
-	float _dropChangeOutOf1 = 0.25f;
-    float _goldChangeOutOf1 = 0.02f;
+	float _dropChanceOutOf1 = 0.25f;
+    float _goldChanceOutOf1 = 0.02f;
 
     List<Transform> _gifts = new List<Transform>();
 
@@ -29,8 +29,8 @@ public class GiftDropManager : MonoBehaviour
 		_dropOffset = new Vector3 (15, 10, 0);
 
 		// The scales multiply the base chances once, so Start must run only once per instance.
-		_dropChangeOutOf1 *= SettingsDaddy.DROP_RATE_SCALE;
-        _goldChangeOutOf1 *= SettingsDaddy.GOLDEN_DROP_RATE_SCALE;
+		_dropChanceOutOf1 *= SettingsDaddy.DROP_RATE_SCALE;
+        _goldChanceOutOf1 *= SettingsDaddy.GOLDEN_DROP_RATE_SCALE;
 
 		if( ManagerInstance<GiftManager>.script.GetStatus() == GiftManager.YOU_HAVE_IT_ALL )
 		{
@@ -131,9 +131,9 @@ public class GiftDropManager : MonoBehaviour
         // factors.
         for( ; L > 0; L-- )
         {
-            if( Random.value < _dropChangeOutOf1 )
+            if( Random.value < _dropChanceOutOf1 )
             {
-                if( Random.value < _goldChangeOutOf1 )
+                if( Random.value < _goldChanceOutOf1 )
                 {
                     goldenGifts++;
                 }

@@ -23,7 +23,7 @@ public class GameTests
     {
         Build();
         GiftDropManager drops = Find<GiftDropManager>();
-        Player.Set(drops, "_dropChangeOutOf1", 1f);
+        Player.Set(drops, "_dropChanceOutOf1", 1f);
         return drops;
     }
 
@@ -109,7 +109,7 @@ public class GameTests
     [Fact]
     public void GoldenDropsGiveGoldenGiftsAndPlacedGiftsGoBackWithTheManager()
     {
-        Player.Set(Drops(), "_goldChangeOutOf1", 1f);
+        Player.Set(Drops(), "_goldChanceOutOf1", 1f);
         GameScene.Run(2);
         Assert.True(Find<GiftManager>().giftsGolden > 0);
         Assert.Equal(0, Find<GiftManager>().giftsRegular);
