@@ -195,7 +195,7 @@ public class GiftDropManager : MonoBehaviour
             gift = ManagerInstance<PoolManager>.script.Get( prefabGiftRegular, false ).gameObject;
             // Each gift lands 15 right and 10 up, shifted along one random factor, e.g. -0.5 gives
             // (14, 9.5).
-            gift.transform.position = pos + _dropOffset + ( ( _dropOffsetRandom * Random.Range( -1f, 1f ) ) );
+            gift.transform.position = pos + _dropOffset + _dropOffsetRandom * Random.Range( -1f, 1f );
             gift.transform.localScale = _defaultSize * Random.Range( 0.9f, 1 );
             _gifts.Add( gift.transform );
             yield return null;
@@ -209,7 +209,7 @@ public class GiftDropManager : MonoBehaviour
         {
             amount--;
             gift = ManagerInstance<PoolManager>.script.Get( prefabGiftGolden, false ).gameObject;
-            gift.transform.position = pos + _dropOffset + ( ( _dropOffsetRandom * Random.Range( -1f, 1f ) ) );
+            gift.transform.position = pos + _dropOffset + _dropOffsetRandom * Random.Range( -1f, 1f );
             gift.transform.localScale = _defaultSize * Random.Range( 0.9f, 1 );
             _gifts.Add( gift.transform );
             yield return null;
