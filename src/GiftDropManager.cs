@@ -120,16 +120,16 @@ public class GiftDropManager : MonoBehaviour
 
     void SpawnGiftPack()
     {
-        int L = 1;
+        int rolls = 1;
         int regGifts = 0;
         int goldenGifts = 0;
-        if( L <= 0 )
+        if( rolls <= 0 )
         {
-            L = 1;
+            rolls = 1;
         }
-        // With L at 1 each pack rolls once: 0.25 drop chance, then 0.02 golden, before the scale
-        // factors.
-        for( ; L > 0; L-- )
+        // With rolls at 1 each pack rolls once: 0.25 drop chance, then 0.02 golden, before the
+        // scale factors.
+        for( ; rolls > 0; rolls-- )
         {
             if( Random.value < _dropChanceOutOf1 )
             {
