@@ -31,12 +31,12 @@ public abstract class Pet : MonoBehaviour
         }
     }
 
-    private void ChangeLayersRecursively(Transform trans, int layerName)
+    private void ChangeLayersRecursively(Transform trans, int layer)
     {
-        trans.gameObject.layer = layerName;
+        trans.gameObject.layer = layer;
         foreach (Transform child in trans)
         {
-            ChangeLayersRecursively(child, layerName);
+            ChangeLayersRecursively(child, layer);
         }
     }
 }
